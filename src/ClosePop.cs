@@ -11,7 +11,7 @@ public class ClosePop : MonoBehaviour
 		private void OnMouseUpAsButton ()
 		{
 				// State goes back to 0 before the pop-up hides.
-				GameGUI.state = 0;
+				GameGUI.State = 0;
 				Pop.SetActive (false);
 		}
 }

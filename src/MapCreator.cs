@@ -209,9 +209,7 @@ public class MapCreator : MonoBehaviour {
 			return true;
 		}
 
-		if (Is_Set[Pos]) {
-			BPos--;
-		}
+		UnSet(Pos);
 
 		// The current ship is lifted, then all placed ships are rewritten to board 1 before
 		// checking the new spot.

@@ -12,7 +12,7 @@ public class ShowAsk : MonoBehaviour {
 		if ((GameGUI.Find_First == 20) || (GameGUI.Find_Second == 20)) {
 			return;
 		}
-		GameGUI.state=1;
+		GameGUI.State=1;
 		UPP.SetActive(true);
 	}
 }

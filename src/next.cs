@@ -6,6 +6,7 @@ public class next : MonoBehaviour {
 	{
 		// Moves on only once BPos reaches 10; otherwise shows a 1.5-second warning.
 		if (MapCreator.BPos == 10) {
+			MapCreator.IsCreated = true;
 			Application.LoadLevel("Game");
 			return;
 		}
