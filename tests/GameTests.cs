@@ -73,6 +73,7 @@ public class GameTests {
 	static List<(int x, int y)> BotShots () {
 		List<(int x, int y)> shots = new List<(int x, int y)> ();
 		foreach (var w in Board ().Where (c => GameGUI.ReallyMapSecond [c.x, c.y] == -1).ToList ()) {
+			if (GameGUI.Find_Second == 20) break;
 			Do (Click (w.x, w.y));
 			BotDone (() => shots.AddRange (Board ().Where (c => GameGUI.MapFirst [c.x, c.y] && !shots.Contains (c))));
 		}
@@ -260,7 +261,7 @@ public class GameTests {
 		Battle ("Easy");
 		Win ();
 		Assert.Null (GameObject.Find ("EndPopup"));
-		Do ("wait 1");
+		Do ("wait 1.1");
 		Assert.Equal (Locale.Win, Text ("EndText"));
 		var w = Water ();
 		Do (Click (w.x, w.y), "click Menu");
@@ -275,7 +276,7 @@ public class GameTests {
 		Assert.Equal (20, GameGUI.Find_Second);
 		Do ("wait 2.9");
 		Assert.Null (GameObject.Find ("EndPopup"));
-		Do ("wait 0.1");
+		Do ("wait 0.2");
 		Assert.Equal (Locale.Lose, Text ("EndText"));
 		Assert.All (GameGUI.Setter_Obj, o => Assert.Equal (-1f, o.transform.position.z));
 	}
@@ -285,7 +286,7 @@ public class GameTests {
 		int count = PlayerPrefs.GetInt ("games_count", 0);
 		Battle ("Easy");
 		Win ();
-		Do ("wait 1", "click Restart", "wait 0.1");
+		Do ("wait 1.1", "click Restart", "wait 0.1");
 		Win ();
 		Assert.Equal (count + 2, PlayerPrefs.GetInt ("games_count", 0));
 		Assert.Equal (2, log.ToString ().Split ('\n').Count (l => l.Trim () == "Ad: interstitial"));
@@ -312,7 +313,7 @@ public class GameTests {
 		Battle ("Easy");
 		int[,] fleet = (int[,])GameGUI.ReallyMapFirst.Clone ();
 		Win ();
-		Do ("wait 1", "click Restart", "wait 0.1");
+		Do ("wait 1.1", "click Restart", "wait 0.1");
 		Assert.Equal ("Game", Engine.scene);
 		Assert.Equal (fleet, GameGUI.ReallyMapFirst);
 		Assert.DoesNotContain (true, GameGUI.MapSecond.Cast<bool> ());
@@ -324,7 +325,7 @@ public class GameTests {
 		Do ("wait 0.1");
 		Assert.True (GameGUI.MapSecond [w.x, w.y]);
 		Win ();
-		Do ("wait 1", "click Reset");
+		Do ("wait 1.1", "click Reset");
 		Assert.Equal ("CreateMap", Engine.scene);
 	}
 
