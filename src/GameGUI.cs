@@ -691,6 +691,8 @@ public class GameGUI : MonoBehaviour {
 		Find_First = 0;
 		Find_Second = 0;
 		W = 0;
+		Bot_Lock_X = -1;
+		Bot_Lock_Y = -1;
 
 		Setter_Obj = new GameObject[10];
 		

@@ -34,6 +34,7 @@ public class Shpi_create : MonoBehaviour
 		// then does nothing.
 		if (Mathf.Abs(v.x - o.x) > 2f || Mathf.Abs(v.y - o.y) > 2f) {
 			T=false;
+			move_d = 1;
 			return;
 		}
 		T = true;

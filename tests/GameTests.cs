@@ -163,6 +163,8 @@ public class GameTests {
 		Assert.Equal (new[] { 0, 0, 0, 0 }, Enumerable.Range (1, 4).Select (y => GameGUI.ReallyMapFirst [5, y]));
 		Assert.Equal (4, GameGUI.ReallyMapFirst.Cast<int> ().Count (v => v == 0));
 		Assert.Equal (1, MapCreator.BPos);
+		Do (Click (5, 2));
+		Assert.Equal (new[] { -1, 0, 0, 0, 0 }, Enumerable.Range (1, 5).Select (y => GameGUI.ReallyMapFirst [5, y]));
 	}
 
 	[Fact]
