@@ -65,7 +65,7 @@ public static class Scenes {
 		for (int n = 0; n < 10; n++) {
 			GameObject ship = Obj ("Ship" + n, 4.5f, 4.5f - n, -2);
 			ship.AddComponent<SpriteRenderer> ();
-			ship.AddComponent<Shpi_create> ().n = n;
+			ship.AddComponent<Ship_create> ().n = n;
 			GameObject back = Obj ("Back" + n, 4.5f, 4.5f - n, -1);
 			back.AddComponent<SpriteRenderer> ();
 			back.AddComponent<Pole_creator> ().n = n;

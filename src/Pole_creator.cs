@@ -14,13 +14,13 @@ public class Pole_creator : MonoBehaviour {
 	{
 		// Each flag is a one-shot request for the grid with matching n; resetting it to -1 keeps
 		// it from firing again.
-		if (Shpi_create.Del_Back_n == n) {
+		if (Ship_create.Del_Back_n == n) {
 			GetComponent<SpriteRenderer>().enabled = false;
-			Shpi_create.Del_Back_n = -1;
+			Ship_create.Del_Back_n = -1;
 		}
-		if (Shpi_create.Set_Back_n == n) {
+		if (Ship_create.Set_Back_n == n) {
 			GetComponent<SpriteRenderer>().enabled = true;
-			Shpi_create.Set_Back_n = -1;
+			Ship_create.Set_Back_n = -1;
 		}
 	}
 }

@@ -1,11 +1,11 @@
 using UnityEngine;
 
-public class Shpi_create : MonoBehaviour 
+public class Ship_create : MonoBehaviour 
 {
 	public int n;
 	public float EtPositionX;
 	public float EtPositionY;
-	bool T;
+	bool Held;
 	float move_d;
 
 	public bool horizontal = true;
@@ -33,11 +33,11 @@ public class Shpi_create : MonoBehaviour
 		// A press more than 2 units from the ship centre does not start a drag, and the release
 		// then does nothing.
 		if (Mathf.Abs(v.x - o.x) > 2f || Mathf.Abs(v.y - o.y) > 2f) {
-			T=false;
+			Held=false;
 			move_d = 1;
 			return;
 		}
-		T = true;
+		Held = true;
 		MapCreator.Used = true;
 		MapCreator.Last = -1;
 		Del_Back_n = n;
@@ -65,7 +65,7 @@ public class Shpi_create : MonoBehaviour
 	
 	void OnMouseDrag()
 	{
-		if (!T) {return;}
+		if (!Held) {return;}
 		Vector3 v = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		v.z = -5;
 		// Positions outside this world box are skipped, so the ship stays at its last in-bounds
@@ -78,7 +78,7 @@ public class Shpi_create : MonoBehaviour
 
 	void Event_Up()
 	{
-		T = false;
+		Held = false;
 		Vector3 v = transform.position;
 		v.z = -2;
 		v.x += 8.7f;
@@ -117,7 +117,7 @@ public class Shpi_create : MonoBehaviour
 
 	void OnMouseUp()
 	{
-		if (!T) {return;}
+		if (!Held) {return;}
 		MapCreator.Used = false;
 		Event_Up ();
 	}
