@@ -29,14 +29,14 @@ public static class Scenes {
 		}
 	}
 
-	static LL Prompt (GameObject pop, float z) {
+	static QuitLoc Prompt (GameObject pop, float z) {
 		pop.AddComponent<TextMesh> ();
-		LL ll = pop.AddComponent<LL> ();
-		ll.Y1 = Obj ("Yes", -2, -1, z, pop).AddComponent<TextMesh> ();
+		QuitLoc loc = pop.AddComponent<QuitLoc> ();
+		loc.Y1 = Obj ("Yes", -2, -1, z, pop).AddComponent<TextMesh> ();
 		GameObject no = Obj ("No", 2, -1, z, pop);
-		ll.N1 = no.AddComponent<TextMesh> ();
+		loc.N1 = no.AddComponent<TextMesh> ();
 		no.AddComponent<ClosePop> ().Pop = pop;
-		return ll;
+		return loc;
 	}
 
 	static void Loading () {
@@ -73,7 +73,7 @@ public static class Scenes {
 		Cells (0, -8.7f);
 		GameObject hint = Obj ("Hint", -5, -5);
 		hint.AddComponent<TextMesh> ();
-		hint.AddComponent<lg> ();
+		hint.AddComponent<HintLoc> ();
 		GameObject warning = Obj ("Warning", 0, 0, -3);
 		warning.AddComponent<PopWRN> ().txt = warning.AddComponent<TextMesh> ();
 		Obj ("Next", 8, -5).AddComponent<next> ().pop = warning;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class lg : MonoBehaviour {
+public class HintLoc : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class LL : MonoBehaviour {
+public class QuitLoc : MonoBehaviour {
 
 	public TextMesh Y1, N1;
 
