@@ -461,7 +461,7 @@ public class GameGUI : MonoBehaviour {
 	/// <summary>
 	/// True means the cell cannot take a ship part: off board, occupied or touching a ship.
 	/// </summary>
-	private static bool Valid(int x, int y) {	
+	private static bool Blocked(int x, int y) {	
 		if (x < 0 || y < 0 || x >= 10 || y >= 10) {
 			return true;
 		}
@@ -493,7 +493,7 @@ public class GameGUI : MonoBehaviour {
 
 	public static bool ValidShip(int x, int y, int dx, int dy, int len) {
 		for (int i = 0; i < len; i++) {
-			if (Valid(x, y))
+			if (Blocked(x, y))
 				return false;
 			x += dx;
 			y += dy;

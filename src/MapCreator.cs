@@ -37,7 +37,7 @@ public class MapCreator : MonoBehaviour {
     /// True means the cell cannot take a ship part: off board, occupied or touching a ship on board
     /// 1.
     /// </summary>
-    private static bool Valid (int x, int y)
+    private static bool Blocked (int x, int y)
     {
         if (x < 0 || y < 0 || x >= 10 || y >= 10)
         {
@@ -160,7 +160,7 @@ public class MapCreator : MonoBehaviour {
         // The length is taken from Pos, not from n.
         for (int i = 0; i < Ship_Size[Pos]; i++)
         {
-            if (Valid(x, y))
+            if (Blocked(x, y))
             {
                 return false;
             }
