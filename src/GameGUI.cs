@@ -45,7 +45,6 @@ public class GameGUI : MonoBehaviour {
 	public static int DelayBot = 0;
 	public static int DelayPause = 0;
 
-	public static int state = 0;
 	public static GameObject[] Setter_Obj;
 	public static int[] Setter_X = new int[10];
 	public static int[] Setter_Y = new int[10];
@@ -127,20 +126,20 @@ public class GameGUI : MonoBehaviour {
 		}
 
 		int x, y;
-		int Exit = 300;
+		int Tries = 300;
 
 		if (Bot_Diff == 0) {
 			// Multiplying by 9 never yields index 9, so the easy bot does not pick row or column 9
 			// at random; only the full scan below can reach them.
 			x = (int)(Random.value * 9);
 			y = (int)(Random.value * 9);
-			for (; MapFirst[x,y] && Exit > 0; Exit--) {
+			for (; MapFirst[x,y] && Tries > 0; Tries--) {
 				x = (int)(Random.value*9);
 				y = (int)(Random.value*9);
 			}
 
 			// After 300 failed draws, fall back to the first unshot cell in scan order.
-			if (Exit == 0) {
+			if (Tries == 0) {
 				for (int i = 0; i < 10; i++) {
 					for (int j = 0; j < 10; j++) {
 						if (!MapFirst[i,j]) {
@@ -206,13 +205,13 @@ public class GameGUI : MonoBehaviour {
 
 			// Redraw while the cell is shot, rejected by p, or touches a known hit; at most 300
 			// draws in total, counted with the loop above.
-			for (; Exit > 0 && (MapFirst[x,y] || ReallyMapFirst[x,y] == -1 && (int)(Random.value * 10) < p || Near(x,y));) {
+			for (; Tries > 0 && (MapFirst[x,y] || ReallyMapFirst[x,y] == -1 && (int)(Random.value * 10) < p || Near(x,y));) {
 				x = (int)(Random.value * 10);
 				y = (int)(Random.value * 10);
-				Exit--;
+				Tries--;
 			}
 
-			if (Exit == 0 || prevIsFinish) {
+			if (Tries == 0 || prevIsFinish) {
 				for (int i = 0; i < 10; i++) {
 					for (int j = 0; j < 10; j++) {
 						if (!MapFirst[i,j] && !Near(i,j)) {
@@ -243,7 +242,7 @@ public class GameGUI : MonoBehaviour {
 			return;
 		}
 
-		GameObject A = null;
+		GameObject Mark = null;
 
 		if (C == 1) {
 			if (State != 0) {
@@ -262,7 +261,7 @@ public class GameGUI : MonoBehaviour {
 				Xmark2[x,y] = (GameObject)Instantiate(Fire, new Vector3(1.65f + x * 0.865f, 3.68f - y * 0.865f, -2), new Quaternion());
 
 				int dx, dy, fx, fy;
-				bool Flag = false;
+				bool Afloat = false;
 				fx = x; fy = y;
 
 				//Down
@@ -271,7 +270,7 @@ public class GameGUI : MonoBehaviour {
 				// way means it is still afloat.
 				for (; y < 10; x += dx, y += dy) {
 					if (ReallyMapSecond[x,y] != -1 && !MapSecond[x,y]) {
-						Flag = true;
+						Afloat = true;
 					}
 
 					if (ReallyMapSecond[x,y] == -1) {
@@ -281,38 +280,12 @@ public class GameGUI : MonoBehaviour {
 
 				// Each scan moves x and y, so they are restored from fx, fy before the next
 				// direction.
-				x = fx; y = fy; fx = x; fy = y;
+				x = fx; y = fy;
 				//Up
 				dx = 0; dy = -1;
 				for (; y >= 0; x += dx, y += dy) {
 					if (ReallyMapSecond[x,y] != -1 && !MapSecond[x,y]) {
-						Flag = true;
-					}
-
-					if (ReallyMapSecond[x,y] == -1) {
-						break;
-					}
-				}
-
-				x = fx; y = fy; fx = x; fy = y;
-				//Right
-				dx = 1; dy = 0;
-				for (; x < 10; x += dx, y += dy) {
-					if (ReallyMapSecond[x,y] != -1 && !MapSecond[x,y]) {
-						Flag = true;
-					}
-
-					if (ReallyMapSecond[x,y] == -1) {
-						break;
-					}
-				}
-
-				x = fx; y = fy; fx = x; fy = y;
-				//Left
-				dx = -1; dy = 0;
-				for (; x >= 0; x += dx, y += dy) {
-					if (ReallyMapSecond[x,y] != -1 && !MapSecond[x,y]) {
-						Flag = true;
+						Afloat = true;
 					}
 
 					if (ReallyMapSecond[x,y] == -1) {
@@ -321,21 +294,47 @@ public class GameGUI : MonoBehaviour {
 				}
 
 				x = fx; y = fy;
-				if (!Flag) {
+				//Right
+				dx = 1; dy = 0;
+				for (; x < 10; x += dx, y += dy) {
+					if (ReallyMapSecond[x,y] != -1 && !MapSecond[x,y]) {
+						Afloat = true;
+					}
+
+					if (ReallyMapSecond[x,y] == -1) {
+						break;
+					}
+				}
+
+				x = fx; y = fy;
+				//Left
+				dx = -1; dy = 0;
+				for (; x >= 0; x += dx, y += dy) {
+					if (ReallyMapSecond[x,y] != -1 && !MapSecond[x,y]) {
+						Afloat = true;
+					}
+
+					if (ReallyMapSecond[x,y] == -1) {
+						break;
+					}
+				}
+
+				x = fx; y = fy;
+				if (!Afloat) {
 					// Sunk: bring the ship sprite to z = -1 so it shows, and mark the ring of
 					// water around it as shot.
 					Vector3 V = Setter_Obj[ReallyMapSecond[x,y]].transform.position;
 					V.z = -1.0f;
 					Setter_Obj[ReallyMapSecond[x,y]].transform.position = V;
 
-					int I = 0;
+					int Hor = 0;
 					if (Setter_D[ReallyMapSecond[x,y]])
-						I = 1;
+						Hor = 1;
 
 					// The ring spans one cell beyond the ship on all sides; for a horizontal size
 					// 3 at (2,4) it covers x 1..5, y 3..5.
-					for (int i = Setter_X[ReallyMapSecond[x,y]] - 1; i <= Setter_X[ReallyMapSecond[x,y]] + 1 + I * (MapCreator.Ship_Size[ReallyMapSecond[x,y]] - 1); i++) {
-						for (int j = Setter_Y[ReallyMapSecond[x,y]] - 1; j <= Setter_Y[ReallyMapSecond[x,y]] + 1 + (1 - I) * (MapCreator.Ship_Size[ReallyMapSecond[x,y]] - 1); j++) {
+					for (int i = Setter_X[ReallyMapSecond[x,y]] - 1; i <= Setter_X[ReallyMapSecond[x,y]] + 1 + Hor * (MapCreator.Ship_Size[ReallyMapSecond[x,y]] - 1); i++) {
+						for (int j = Setter_Y[ReallyMapSecond[x,y]] - 1; j <= Setter_Y[ReallyMapSecond[x,y]] + 1 + (1 - Hor) * (MapCreator.Ship_Size[ReallyMapSecond[x,y]] - 1); j++) {
 							if (i < 0 || j < 0 || i > 9 || j > 9 || ReallyMapSecond[i,j] != -1 || MapSecond[i,j]) {
 								continue;
 							}
@@ -347,7 +346,7 @@ public class GameGUI : MonoBehaviour {
 				Find_First++;
 			}
 			else {
-				A = (GameObject)Instantiate(Blank, new Vector3(1.65f + x * 0.865f, 3.68f - y * 0.865f, -2), new Quaternion());
+				Instantiate(Blank, new Vector3(1.65f + x * 0.865f, 3.68f - y * 0.865f, -2), new Quaternion());
 				Cur_Col = 1;
 
 				// The bot fires after this counter runs down from 20 in Update.
@@ -373,8 +372,8 @@ public class GameGUI : MonoBehaviour {
 			DelayBot = 20;
 
 		} else {
-			A = (GameObject)Instantiate(Blank);
-			A.transform.position = new Vector3(-8.67f + x * 0.865f, 3.68f - y * 0.865f, -2);
+			Mark = (GameObject)Instantiate(Blank);
+			Mark.transform.position = new Vector3(-8.67f + x * 0.865f, 3.68f - y * 0.865f, -2);
 			Cur_Col = 0;
 		}
 	}
@@ -556,7 +555,7 @@ public class GameGUI : MonoBehaviour {
 	/// </summary>
 	public static void SetShip(int len) {
 		int x, y;
-		int Exit = 500;
+		int Tries = 500;
 		int dx = 0, dy = 0;
 
 		x = (int)(Random.value * 9);
@@ -569,7 +568,7 @@ public class GameGUI : MonoBehaviour {
 			dy = 0;
 		}
 		
-		for (; Exit > 0; Exit--) {
+		for (; Tries > 0; Tries--) {
 			if (ValidShip(x, y, dx, dy, len)) {
 				FinishSetShip(x, y, dx, dy, len);
 				return;
@@ -587,7 +586,7 @@ public class GameGUI : MonoBehaviour {
 		}
 
 		// After 500 random tries, scan every cell in both directions before giving up.
-		if (Exit == 0) {
+		if (Tries == 0) {
 			for (int i = 0; i < 10; i++) {
 				for (int j = 0; j < 10; j++) {
 					if (ValidShip(i, j, 1, 0, len)) {
@@ -690,7 +689,7 @@ public class GameGUI : MonoBehaviour {
 		State = 0;
 		Find_First = 0;
 		Find_Second = 0;
-		W = 0;
+		Result = 0;
 		Bot_Lock_X = -1;
 		Bot_Lock_Y = -1;
 
@@ -755,7 +754,7 @@ public class GameGUI : MonoBehaviour {
 		Finish_Set();
 
 		Cur_Col = 0;
-		A = Q.GetComponent<SpriteRenderer>();
+		BotTurn = Q.GetComponent<SpriteRenderer>();
 	}
 	
 	void SetAAAEnd() {
@@ -763,7 +762,7 @@ public class GameGUI : MonoBehaviour {
 	}
 
 	public static bool isActivePop = false;
-	private SpriteRenderer A;
+	private SpriteRenderer BotTurn;
 
 	public static int State = 0;
 	
@@ -771,8 +770,8 @@ public class GameGUI : MonoBehaviour {
 	void Update () {
 		isActivePop = PopUPAsk.activeSelf;
 
-		if (Find_First == 20 && W == 0) {
-			W = 1;
+		if (Find_First == 20 && Result == 0) {
+			Result = 1;
 			// The end popup appears after 1 second on a win and after 3 on a loss.
 			Invoke("SetAAAEnd", 1);
 			EndText.text = Locale.Win;
@@ -781,8 +780,8 @@ public class GameGUI : MonoBehaviour {
 			State = 0;
 		}
 
-		if (Find_Second == 20 && W == 0) {
-			W = -1;
+		if (Find_Second == 20 && Result == 0) {
+			Result = -1;
 			Invoke("SetAAAEnd", 3);
 			EndText.text = Locale.Lose;
 			Debug.Log("Lose");
@@ -809,12 +808,12 @@ public class GameGUI : MonoBehaviour {
 		// hit 0.
 		if (DelayBot == 1) {
 			DelayBot = 0;
-			A.enabled = false; 
+			BotTurn.enabled = false; 
 			Bot();
 		}
 
 		if (DelayBot == 20) {
-			A.enabled = true; 
+			BotTurn.enabled = true; 
 		}
 
 		if (DelayBot > 0) {
@@ -822,12 +821,12 @@ public class GameGUI : MonoBehaviour {
 		}
 
 		// The quit prompt toggles only on the player's idle turn of an unfinished game.
-		if (Input.GetKeyUp(KeyCode.Escape) && DelayPause == 0 && DelayBot == 0 && W == 0) {
+		if (Input.GetKeyUp(KeyCode.Escape) && DelayPause == 0 && DelayBot == 0 && Result == 0) {
 			PopUPAsk.SetActive(!PopUPAsk.activeSelf);
 		}
 	}
 
-	private static int W = 0;
+	private static int Result = 0;
 
 	private static void OnGameWasWon() {
 		if (GameWasWon != null)
