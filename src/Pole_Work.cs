@@ -21,15 +21,15 @@ public class Pole_Work : MonoBehaviour
 	void OnMouseUpAsButton()
 	{
 		int x=0; int y=0;
-		float fly=Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
-		float flx=Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
-		fly -= 1.65f;
-		flx -= 3.68f;
-		flx = -flx;
+		float flx=Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
+		float fly=Camera.main.ScreenToWorldPoint(Input.mousePosition).y;
+		flx -= 1.65f;
+		fly -= 3.68f;
+		fly = -fly;
 		// Adding 0.5 before truncation rounds to the nearest cell, so a point 0.5 cells past a
 		// centre moves to the next one.
-		x = (int)(fly/(0.865f) +0.5f);
-		y = (int)(flx/(0.865f) +0.5f);	
+		x = (int)(flx/(0.865f) +0.5f);
+		y = (int)(fly/(0.865f) +0.5f);	
 		// Clamping keeps clicks on the border inside 0..9, so Push never gets an index off the
 		// grid.
 		if (x < 0) {x=0;}
