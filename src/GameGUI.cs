@@ -507,16 +507,7 @@ public class GameGUI : MonoBehaviour {
 	/// </summary>
 	public static void Finish_Set() {
 		for (int i = 0; i < 10; i++) {
-			int len = 1;
-			if (i == 0) {
-				len = 4;
-			}
-			else if (i < 3) {
-				len = 3;
-			}
-			else if (i < 6) {
-				len = 2;
-			}
+			int len = MapCreator.Ship_Size[i];
 
 			int x = Setter_X[i], y = Setter_Y[i];
 
@@ -712,16 +703,7 @@ public class GameGUI : MonoBehaviour {
 		}
 
 		for (int i = 0; i < 10; i++) {
-			int len = 1;
-			if (i == 0) {
-				len = 4;
-			}
-			else if (i < 3) {
-				len = 3;
-			}
-			else if (i < 6) {
-				len = 2;
-			}
+			int len = MapCreator.Ship_Size[i];
 
 			int x = MapCreator.Set_X[i], y = MapCreator.Set_Y[i];
 			if (!MapCreator.Set_D[i]) {

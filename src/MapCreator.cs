@@ -216,16 +216,7 @@ public class MapCreator : MonoBehaviour {
 		Is_Set[Pos] = false;
 		for (int i = 0; i < 10; i++) {
 			if (Is_Set[i]) {
-				int l = 1;
-				if (i == 0) {
-					l = 4;
-				}
-				else if (i < 3) {
-					l = 3;
-				}
-				else if (i < 6) {
-					l = 2;
-				}
+				int len = Ship_Size[i];
 
 				int _X = Set_X[i];
 				int _Y = Set_Y[i];
@@ -238,7 +229,7 @@ public class MapCreator : MonoBehaviour {
 				{
 					_dx = 1;
 				}
-				for (int j = 0; j < l; j++)
+				for (int j = 0; j < len; j++)
 				{
 					GameGUI.ReallyMapFirst[_X, _Y] = i;
 					_X += _dx;
